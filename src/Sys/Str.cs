@@ -13,7 +13,7 @@ namespace ObreRen.Sys
         // --------------------------------------------
         // --------------------------------------------
         private static System.Text.Encoding SJISEncoding =
-                System.Text.Encoding.GetEncoding("Shift_JIS");
+                System.Text.CodePagesEncodingProvider.Instance.GetEncoding("Shift_JIS");
 
         //---------------------------------------
         //(I/F)	SJISでBYTE計算

@@ -32,7 +32,7 @@ namespace ObreRen.Sys
         };
 
         private static System.Text.Encoding s_SJISEncoding =
-                System.Text.Encoding.GetEncoding("Shift_JIS");
+                System.Text.CodePagesEncodingProvider.Instance.GetEncoding("Shift_JIS");
 
         // -------------------------
         //	(I/F) 文字をチェック
