@@ -258,15 +258,15 @@ namespace ObreRen.Sys
         // --------------------------------------------
         public static double Raise(double v)
         {
-            if (0.0 < v) v += 1.0;
-            else if (v < 0.0) v -= 1.0;
+            if (0.0 < v) v = Math.Ceiling(v);
+            else v = Math.Floor(v);
 
             return Omit(v);
         }
         public static decimal Raise(decimal v)
         {
-            if (0.0m < v) v += 1.0m;
-            else if (v < 0.0m) v -= 1.0m;
+            if (0.0m < v) v = Math.Ceiling(v);
+            else v = Math.Floor(v);
 
             return Omit(v);
         }
@@ -275,11 +275,11 @@ namespace ObreRen.Sys
         // --------------------------------------------
         public static double Round(double v)
         {
-            return Math.Round(v);
+            return Math.Round(v, MidpointRounding.AwayFromZero);
         }
         public static decimal Round(decimal v)
         {
-            return Math.Round(v);
+            return Math.Round(v, MidpointRounding.AwayFromZero);
         }
 
         // --------------------------------------------

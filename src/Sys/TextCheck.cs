@@ -541,7 +541,7 @@ namespace ObreRen.Sys
         public static bool IsStrMail(string s)
         {
             bool rv = true;
-            Regex reg = new Regex(@"\b[A-Z0-9._%+-]+@[A-Z0-9.-]+\.[A-Z]{2,4}\b");
+            Regex reg = new Regex(@"\b[A-Z0-9._%+-]+@[A-Z0-9.-]+\.[A-Z]{2,4}\b", RegexOptions.IgnoreCase);
 
             if (!reg.IsMatch(s))
             {

@@ -51,8 +51,17 @@ namespace ObreRen.Tests
             Assert.Equal(-2.0, Mathematics.Omit(-2.9));
             Assert.Equal(1.23m, Mathematics.Omit(1.239m, 2));
             Assert.Equal(-1.23, Mathematics.Omit(-1.239, 2), 10);
+            Assert.Equal(2.0, Mathematics.Raise(2.0));
+            Assert.Equal(3.0, Mathematics.Raise(2.1));
+            Assert.Equal(-3.0, Mathematics.Raise(-2.1));
+            Assert.Equal(-3m, Mathematics.Raise(-3m));
+            Assert.Equal(1.2m, Mathematics.Raise(1.20m, 1));
+            Assert.Equal(3.0, Mathematics.Round(2.5));
+            Assert.Equal(-3m, Mathematics.Round(-2.5m));
+            Assert.Equal(0.13m, Mathematics.Round(0.125m, 2));
 
-            Assert.Equal(2m, Mathematics.Rounding(2.4m, 0));
+            Assert.Equal(13m, Mathematics.Rounding(12.5m, 0));
+            Assert.Equal(5m, Mathematics.Rounding(5m, 2));
             Assert.Equal(2m, Mathematics.Rounding(2.6m, 1));
             Assert.Equal(3m, Mathematics.Rounding(2.4m, 2));
             Assert.Equal(2.4m, Mathematics.Rounding(2.4m, 9));

@@ -47,6 +47,7 @@ namespace ObreRen.Tests
             Assert.True(TextCheck.CheckString("123-4567", TextCheck.CharType.Post));
             Assert.False(TextCheck.CheckString("1234-567", TextCheck.CharType.Post));
             Assert.True(TextCheck.CheckString("TARO@EXAMPLE.COM", TextCheck.CharType.Mail));
+            Assert.True(TextCheck.CheckString("taro@example.com", TextCheck.CharType.Mail));
             Assert.False(TextCheck.CheckString("taro.example.com", TextCheck.CharType.Mail));
         }
 
