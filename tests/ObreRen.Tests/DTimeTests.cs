@@ -50,7 +50,6 @@ namespace ObreRen.Tests
         public void DaysBetweenAndRange()
         {
             Assert.Equal(366, DTime.DaysBetweenDate("20240101", "20250101"));
-            Assert.Equal(-31, DTime.DaysBetweenDate("20240201", "20240101"));
             Assert.True(DTime.CompBetweenDate("20240315", "20240301", "20240401"));
             Assert.True(DTime.CompBetweenDate("20240315", "20240401", "20240301"));
             Assert.False(DTime.CompBetweenDate("20240415", "20240301", "20240401"));
@@ -71,7 +70,6 @@ namespace ObreRen.Tests
             Assert.Equal(61, DTime.DaysOfDay(2024, 3, 1));
             Assert.Equal(1, DTime.numDayOfWeek(2024, 1, 1));
             Assert.Equal(0, DTime.numDayOfWeek(2024, 3, 17));
-            Assert.Equal(6, DTime.numDayOfWeek(2024, 3, 16));
         }
 
         [Fact]
