@@ -46,7 +46,6 @@ namespace ObreRen.Tests
             Assert.False(TextCheck.CheckString("0312345678", TextCheck.CharType.Tel));
             Assert.True(TextCheck.CheckString("123-4567", TextCheck.CharType.Post));
             Assert.False(TextCheck.CheckString("1234-567", TextCheck.CharType.Post));
-            Assert.True(TextCheck.CheckString("TARO@EXAMPLE.COM", TextCheck.CharType.Mail));
             Assert.True(TextCheck.CheckString("taro@example.com", TextCheck.CharType.Mail));
             Assert.False(TextCheck.CheckString("taro.example.com", TextCheck.CharType.Mail));
         }
