@@ -287,8 +287,7 @@ namespace ObreRen.Sys
         // --------------------------------------------
         public static double Omit(double v, int digit)
         {
-            double m = Math.Pow(10.0, digit);
-            return Omit(v * m) / m;
+            return (double)Omit((decimal)v, digit);
         }
         public static decimal Omit(decimal v, int digit)
         {
@@ -301,8 +300,7 @@ namespace ObreRen.Sys
         // --------------------------------------------
         public static double Raise(double v, int digit)
         {
-            double m = Math.Pow(10.0, digit);
-            return Raise(v * m) / m;
+            return (double)Raise((decimal)v, digit);
         }
         public static decimal Raise(decimal v, int digit)
         {
@@ -315,8 +313,7 @@ namespace ObreRen.Sys
         // --------------------------------------------
         public static double Round(double v, int digit)
         {
-            double m = Math.Pow(10.0, digit);
-            return Round(v * m) / m;
+            return (double)Round((decimal)v, digit);
         }
         public static decimal Round(decimal v, int digit)
         {

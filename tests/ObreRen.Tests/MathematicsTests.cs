@@ -56,6 +56,9 @@ namespace ObreRen.Tests
             Assert.Equal(-3.0, Mathematics.Raise(-2.1));
             Assert.Equal(-3m, Mathematics.Raise(-3m));
             Assert.Equal(1.2m, Mathematics.Raise(1.20m, 1));
+            Assert.Equal(0.29, Mathematics.Omit(0.29, 2));
+            Assert.Equal(1.1, Mathematics.Raise(1.1, 2));
+            Assert.Equal(1.01, Mathematics.Round(1.005, 2));
             Assert.Equal(3.0, Mathematics.Round(2.5));
             Assert.Equal(-3m, Mathematics.Round(-2.5m));
             Assert.Equal(0.13m, Mathematics.Round(0.125m, 2));
