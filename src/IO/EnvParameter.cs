@@ -77,6 +77,7 @@ namespace ObreRen.IO
             }
             catch (System.Exception)
             {
+                throw;
             }
             finally
             {

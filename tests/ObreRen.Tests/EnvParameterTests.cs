@@ -62,5 +62,16 @@ namespace ObreRen.Tests
             System.IO.File.WriteAllText(broken, "<Settings><Name>壊れ");
             Assert.Same(defaults, new EnvParameter(broken).ReadFile(defaults));
         }
+
+        private class Unsaved
+        {
+        }
+
+        [Fact]
+        public void FailedWriteIsReported()
+        {
+            string file = System.IO.Path.Combine(NewDir(), "app.xml");
+            Assert.ThrowsAny<System.Exception>(() => new EnvParameter(file).WriteFile(new Unsaved()));
+        }
     }
 }
