@@ -260,7 +260,7 @@ namespace ObreRen.Sys
         public static bool IsCharHalfKana(char c)
         {
             bool rv = false;
-            if (65393 <= c && 65437 >= c) rv = true;
+            if (65381 <= c && 65439 >= c) rv = true;
             return rv;
         }
         // 半角表示コード

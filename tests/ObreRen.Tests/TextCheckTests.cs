@@ -20,6 +20,7 @@ namespace ObreRen.Tests
             Assert.False(TextCheck.CheckString("ab1", TextCheck.CharType.HalfAlpha));
             Assert.False(TextCheck.CheckString("a_1", TextCheck.CharType.HalfAlnum));
             Assert.False(TextCheck.CheckString("アイ", TextCheck.CharType.HalfKana));
+            Assert.True(TextCheck.CheckString("ｶﾞｯｺｰ･ﾎﾟ", TextCheck.CharType.HalfKana));
             Assert.True(TextCheck.CheckString("a~ ｱ", TextCheck.CharType.HalfPrint));
             Assert.False(TextCheck.CheckString("-1,234.5円", TextCheck.CharType.Yen));
             Assert.True(TextCheck.CheckString("何でも", TextCheck.CharType.String));
