@@ -19,8 +19,8 @@ namespace ObreRen.Sys
             string fmt = "";
             if (-1 != s.IndexOf('/'))
             {
-                if (8 == s.Length) fmt = "yy/MM/dd";
-                else if (10 == s.Length) fmt = "yyyy/MM/dd";
+                if (4 == s.IndexOf('/')) fmt = "yyyy/MM/dd";
+                else fmt = "yy/MM/dd";
             }
             else
             {

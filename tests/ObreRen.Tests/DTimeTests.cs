@@ -21,6 +21,7 @@ namespace ObreRen.Tests
                 System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("ja-JP");
                 Assert.Equal("25/01/01", DTime.AddDays("24/12/31", 1));
                 Assert.Equal("2025/02/28", DTime.AddYears("2024/02/29", 1));
+                Assert.Equal("2024/01/06", DTime.AddDays("2024/1/5", 1));
             }
             finally
             {
