@@ -67,13 +67,13 @@ namespace ObreRen.IO
 
         public void WriteFile(object EnvParm)
         {
-            System.IO.StreamWriter reader = null;
+            System.IO.StreamWriter writer = null;
             try
             {
-                reader = new System.IO.StreamWriter(s_FilePath, false,
+                writer = new System.IO.StreamWriter(s_FilePath, false,
                         System.Text.Encoding.Default);
                 XmlSerializer xs = new XmlSerializer(EnvParm.GetType());
-                xs.Serialize(reader, EnvParm);
+                xs.Serialize(writer, EnvParm);
             }
             catch (System.Exception)
             {
@@ -81,7 +81,7 @@ namespace ObreRen.IO
             }
             finally
             {
-                if (reader != null) reader.Close(); //<-- こちらに書こう
+                if (writer != null) writer.Close(); //<-- こちらに書こう
             }
         }
     }
