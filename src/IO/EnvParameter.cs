@@ -75,10 +75,6 @@ namespace ObreRen.IO
                 XmlSerializer xs = new XmlSerializer(EnvParm.GetType());
                 xs.Serialize(writer, EnvParm);
             }
-            catch (System.Exception)
-            {
-                throw;
-            }
             finally
             {
                 if (writer != null) writer.Close(); //<-- こちらに書こう
