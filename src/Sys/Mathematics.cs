@@ -140,7 +140,7 @@ namespace ObreRen.Sys
             }
             catch (FormatException)
             {
-                return (float)0.0;
+                return 0.0f;
             }
         }
         public static double toDouble(string str)
@@ -151,7 +151,7 @@ namespace ObreRen.Sys
             }
             catch (FormatException)
             {
-                return (double)0.0;
+                return 0.0;
             }
         }
         public static short toXDigit16(string str)
