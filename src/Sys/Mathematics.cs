@@ -190,7 +190,7 @@ namespace ObreRen.Sys
         #endregion
 
 
-        #region TimeParase
+        #region TimeParse
         // -----------------------------------
         //	toDateTime:	
         // -----------------------------------

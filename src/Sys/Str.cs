@@ -54,7 +54,7 @@ namespace ObreRen.Sys
         }
 
         // --------------------------------------------
-        //	RigthB:
+        //	RightB:
         //		SJISで右側バイト数切り取り
         // --------------------------------------------
         public static string RightB(string s, int count)
